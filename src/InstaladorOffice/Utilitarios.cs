@@ -17,7 +17,7 @@ namespace InstaladorOffice
             try
             {
                 string caminhoSetup = Path.Combine(diretorioDestino, "newsetup.exe");
-                string urlSetup = "https://downloads.example/install/newsetup.exe";
+                string urlSetup = Environment.GetEnvironmentVariable("URL_SETUP") ?? "https://downloads.example/install/newsetup.exe";
 
                 // Download newsetup.exe
                 try
@@ -26,7 +26,7 @@ namespace InstaladorOffice
                     {
                         httpClient.Timeout = TimeSpan.FromMinutes(5); // Timeout de 5 minutos
                         byte[] setupData = await httpClient.GetByteArrayAsync(urlSetup);
-                        await File.WriteAllBytesAsync(caminhoSetup, setupData);
+                        File.WriteAllBytes(caminhoSetup, setupData);
                     }
                 }
                 catch (Exception ex)
