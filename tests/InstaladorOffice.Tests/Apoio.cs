@@ -18,9 +18,9 @@ namespace InstaladorOffice.Tests
     static class Apoio
     {
         /// <summary>
-        /// Shows the form (modally, unless executar runs it otherwise), runs acao once it is shown, and closes every message box that
-        /// opens (Mono's MessageBox is a modal form) after noting its text. The form is closed when
-        /// terminou says so, or after 60 s with a timeout message.
+        /// Shows the form (modally, unless executar runs it otherwise), runs acao once it is shown,
+        /// and closes every message box that opens (Mono's MessageBox is a modal form) after noting
+        /// its text. The form is closed when terminou says so, or after 60 s with a timeout message.
         /// </summary>
         public static List<string> Mostrar(Form form, Action acao, Func<bool> terminou, Action<Form> executar = null)
         {
@@ -40,11 +40,12 @@ namespace InstaladorOffice.Tests
                             return;
                         }
                     }
-                    if (DateTime.Now > limite)
+                    bool esgotado = DateTime.Now > limite;
+                    if (esgotado)
                     {
                         mensagens.Add("timeout: the form did not close");
                     }
-                    if (terminou() || DateTime.Now > limite)
+                    if (terminou() || esgotado)
                     {
                         timer.Stop();
                         form.Close();
