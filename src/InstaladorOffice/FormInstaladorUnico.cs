@@ -324,10 +324,10 @@ namespace InstaladorOffice
                     System.Diagnostics.Process.Start(startInfo);
 
                     // Simular progresso da instalação
-                    Thread.Sleep(5000);
+                    await System.Threading.Tasks.Task.Delay(5000);
 
                     // Aguardar mais um pouco antes de fechar
-                    Thread.Sleep(2000);
+                    await System.Threading.Tasks.Task.Delay(2000);
                     // Fechar o formulário
                     this.Close();
                 }

@@ -177,6 +177,7 @@ $@"<Configuration>
             {
                 MessageBox.Show("Error processing configuration file: " + ex.Message, 
                     "BELSAZO Office Installer", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
         }
     }

@@ -28,14 +28,22 @@ namespace InstaladorOffice.Tests
                     product_channel = "PerpetualVL2021",
                     product_product_id = "ProPlus2021Volume",
                 });
+                // The screen waits before closing with the setup started (progress at 50); the UI
+                // thread must keep running then, so the test's timer ticks.
+                int ticksAposIniciar = 0;
                 var mensagens = Apoio.Mostrar(form, () =>
                 {
                     Apoio.Controle<ComboBox>(form, "cboIdioma").SelectedItem = "Deutsch";
                     Apoio.Controle<RadioButton>(form, "rad32Bits").Checked = true;
                     Apoio.Controle<Button>(form, "btnInstalar").PerformClick();
-                }, () => false, Application.Run);
+                }, () =>
+                {
+                    if (Apoio.Controle<ProgressBar>(form, "progressBar").Value == 50) ticksAposIniciar++;
+                    return false;
+                }, Application.Run);
 
                 Assert.Empty(mensagens);
+                Assert.True(ticksAposIniciar > 10, $"{ticksAposIniciar} ticks while the setup started");
                 Assert.Equal(new[] { "GET /install/newsetup.exe " }, servidor.Pedidos);
             }
 
