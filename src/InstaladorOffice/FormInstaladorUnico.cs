@@ -26,7 +26,7 @@ namespace InstaladorOffice
         private GroupBox grpIdioma;
         private GroupBox grpArquitetura;
         private Label lblVersaoOffice;
-        private Button button1;
+        private Button btnSair;
         private string idiomaDetectado = string.Empty;
         private string AutoActivate = "0";
 
@@ -361,7 +361,7 @@ namespace InstaladorOffice
 
 
         /// <summary>
-        /// This closes only this form, whereas button1 ends the whole application.
+        /// This closes only this form, whereas btnSair ends the whole application.
         /// </summary>
         private void btnClose_Click(object sender, EventArgs e)
         {
@@ -411,7 +411,7 @@ namespace InstaladorOffice
         /// <summary>
         /// Exits the application outright, unlike btnClose, which closes only this form.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnSair_Click(object sender, EventArgs e)
         {
             // close the application
             Application.Exit();
@@ -437,7 +437,7 @@ namespace InstaladorOffice
             grpIdioma = new GroupBox();
             grpArquitetura = new GroupBox();
             lblVersaoOffice = new Label();
-            button1 = new Button();
+            btnSair = new Button();
             ((System.ComponentModel.ISupportInitialize)logoMicrosoft).BeginInit();
             grpIdioma.SuspendLayout();
             grpArquitetura.SuspendLayout();
@@ -577,20 +577,20 @@ namespace InstaladorOffice
             lblVersaoOffice.TextAlign = ContentAlignment.MiddleCenter;
             lblVersaoOffice.Click += lblVersaoOffice_Click;
             // 
-            // button1
+            // btnSair
             // 
-            button1.Cursor = Cursors.Hand;
-            button1.FlatAppearance.BorderSize = 0;
-            button1.FlatStyle = FlatStyle.Flat;
-            button1.Font = new Font("Arial", 18F, FontStyle.Bold);
-            button1.ForeColor = Color.Gray;
-            button1.Location = new Point(757, 12);
-            button1.Name = "button1";
-            button1.Size = new Size(30, 30);
-            button1.TabIndex = 15;
-            button1.Text = "×";
-            button1.UseVisualStyleBackColor = true;
-            button1.Click += button1_Click;
+            btnSair.Cursor = Cursors.Hand;
+            btnSair.FlatAppearance.BorderSize = 0;
+            btnSair.FlatStyle = FlatStyle.Flat;
+            btnSair.Font = new Font("Arial", 18F, FontStyle.Bold);
+            btnSair.ForeColor = Color.Gray;
+            btnSair.Location = new Point(757, 12);
+            btnSair.Name = "btnSair";
+            btnSair.Size = new Size(30, 30);
+            btnSair.TabIndex = 15;
+            btnSair.Text = "×";
+            btnSair.UseVisualStyleBackColor = true;
+            btnSair.Click += btnSair_Click;
             // 
             // FormInstaladorUnico
             // 
@@ -598,7 +598,7 @@ namespace InstaladorOffice
             AutoScaleMode = AutoScaleMode.Font;
             BackColor = Color.White;
             ClientSize = new Size(800, 600);
-            Controls.Add(button1);
+            Controls.Add(btnSair);
             Controls.Add(lblVersaoOffice);
             Controls.Add(grpArquitetura);
             Controls.Add(grpIdioma);

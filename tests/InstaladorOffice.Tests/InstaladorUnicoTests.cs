@@ -53,7 +53,7 @@ namespace InstaladorOffice.Tests
 
         [Theory]
         [InlineData("btnClose")]
-        [InlineData("button1")]
+        [InlineData("btnSair")]
         public void BotoesX_FechamATela(string botao)
         {
             // Program runs this screen with Application.Run, as here.
