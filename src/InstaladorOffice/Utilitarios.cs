@@ -75,9 +75,6 @@ namespace InstaladorOffice
         {
             try
             {
-                string channel = productChannel;
-                string productId = productProductId;
-                
                 // Criar uma string XML em vez de usar XDocument para evitar problemas com namespaces
                 string xmlConfiguracao;
 
@@ -86,8 +83,8 @@ namespace InstaladorOffice
                     // Configuração com ativação automática
                     xmlConfiguracao = 
 $@"<Configuration>
-  <Add OfficeClientEdition=""{arquitetura}"" Channel=""{channel}"">
-    <Product ID=""{productId}"" PIDKEY=""{licenseKey}"">
+  <Add OfficeClientEdition=""{arquitetura}"" Channel=""{productChannel}"">
+    <Product ID=""{productProductId}"" PIDKEY=""{licenseKey}"">
       <Language ID=""{idioma}"" />
     </Product>
   </Add>
@@ -99,8 +96,8 @@ $@"<Configuration>
                     // Configuração padrão sem ativação automática
                     xmlConfiguracao = 
 $@"<Configuration>
-  <Add OfficeClientEdition=""{arquitetura}"" Channel=""{channel}"">
-    <Product ID=""{productId}"">
+  <Add OfficeClientEdition=""{arquitetura}"" Channel=""{productChannel}"">
+    <Product ID=""{productProductId}"">
       <Language ID=""{idioma}"" />
     </Product>
   </Add>
@@ -163,9 +160,8 @@ $@"<Configuration>
         {
             try
             {
-                string arquivoDestino = "configuracao.xml";
                 CriarXMLConfiguracao(
-                    Path.Combine(diretorioDestino, arquivoDestino), 
+                    Path.Combine(diretorioDestino, "configuracao.xml"), 
                     arquitetura, 
                     idioma, 
                     autoActivate, 
