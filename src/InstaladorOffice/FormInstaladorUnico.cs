@@ -5,7 +5,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Text.Json;
-using System.Threading;
+using System.Threading.Tasks;
 using System.Globalization;
 
 namespace InstaladorOffice
@@ -278,8 +278,8 @@ namespace InstaladorOffice
                     productKey = licencaValidada.license_key;
                 }
                 if(licencaValidada != null) {
-                    channel = licencaValidada.product_channel == null ? "" : licencaValidada.product_channel;
-                    productId = licencaValidada.product_product_id == null ? "" : licencaValidada.product_product_id;
+                    channel = licencaValidada.product_channel ?? "";
+                    productId = licencaValidada.product_product_id ?? "";
                 }
                 Utilitarios.CriarXMLConfiguracao(configPath, arquitetura, idiomaSelecionado, AutoActivate, productKey, channel, productId);
 
@@ -302,8 +302,6 @@ namespace InstaladorOffice
                 // This is a fixed midpoint value, not measured progress.
                 progressBar.Value = 50;
 
-                string odtPath = Path.GetFullPath(configPath);
-
                 // Executar Office Deployment Tool
                 try
                 {
@@ -324,10 +322,10 @@ namespace InstaladorOffice
                     System.Diagnostics.Process.Start(startInfo);
 
                     // Simular progresso da instalação
-                    await System.Threading.Tasks.Task.Delay(5000);
+                    await Task.Delay(5000);
 
                     // Aguardar mais um pouco antes de fechar
-                    await System.Threading.Tasks.Task.Delay(2000);
+                    await Task.Delay(2000);
                     // Fechar o formulário
                     this.Close();
                 }
