@@ -470,7 +470,7 @@ namespace InstaladorOffice
         /// <param name="textoOriginal">Texto original em português</param>
         /// <param name="codigoIdioma">Código de cultura opcional (ex: "en-US")</param>
         /// <returns>Texto traduzido ou o original se não houver tradução</returns>
-        public static string TraduzirTexto(string textoOriginal, string? codigoIdioma = null)
+        public static string TraduzirTexto(string textoOriginal, string codigoIdioma = null)
         {
             // Se não for fornecido um código de idioma, usar o da cultura atual
             if (string.IsNullOrEmpty(codigoIdioma))
